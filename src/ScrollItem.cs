@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class ScrollItem : MonoBehaviour {
+    public Text indexText;
+    public DynamicScrollView dynamicScrollView;
+	
+	void OnEnable () {
+        indexText.text = transform.name;
+    }
+    public void OnRemoveMe()
+    {
+        // Destroyed at once so the height recount no longer counts this item.
+        DestroyImmediate(gameObject);
+        dynamicScrollView.SetContentHeight();
+    }
+}
