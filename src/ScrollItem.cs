@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ScrollItem : MonoBehaviour {
     public Text indexText;
-    public DynamicScrollView dynamicScrollView;
+    public ScrollListViewController dynamicScrollView;
 	
 	void OnEnable () {
         indexText.text = transform.name;
@@ -11,6 +11,6 @@ public class ScrollItem : MonoBehaviour {
     {
         // Destroyed at once so the height recount no longer counts this item.
         DestroyImmediate(gameObject);
-        dynamicScrollView.SetContentHeight();
+        dynamicScrollView.setHeight();
     }
 }
