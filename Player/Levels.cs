@@ -69,6 +69,7 @@ public static class Levels
         girl.drawTimeText = Label("DrawTime");
         girl.nextDrawTimeText = Label("NextDrawTime");
         girl.remainingTimeText = Label("RemainingTime");
+        girl.timeInSeconds = 600;
         girl.noMoreBets = Make("NoMoreBets", null, typeof(Image), typeof(NoBetsAnimation));
         girl.noMoreBets.GetComponent<NoBetsAnimation>().noBets = Blank(4);
         girl.noMoreBets.transform.localPosition = new Vector3(0, 600, 0);

@@ -52,7 +52,8 @@ public static class Program
                 default:
                     object arg = words.Length < 3 ? null : int.TryParse(words[2], out int number) ? number : words[2];
                     Find(words[0], false).SendMessage(words[1], arg);
-                    Engine.Frame();
+                    // Two frames: a level that the press loads has had its first one.
+                    Engine.Play(0.04f);
                     break;
             }
         }

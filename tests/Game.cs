@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,18 +12,43 @@ using Xunit;
 /// <summary>Plays the game through the Player's levels and commands.</summary>
 static class Game
 {
-    /// <summary>A new start of the Player: no objects, prefs or user left from another test.</summary>
+    /// <summary>
+    /// A new start of the Player: no objects, prefs or user left from another test. The last minute
+    /// before a draw slot closes bets at once: that minute is waited out in real time.
+    /// </summary>
     public static void Start()
     {
         Engine.Reset();
         GlobalValues.setUsername(null);
         Program.Start();
+        if (!MainScript.isNext)
+        {
+            Thread.Sleep((Find("Girl").GetComponent<GirlAnimation>().timeInSeconds + 1) * 1000);
+            Start();
+        }
     }
 
     public static void Run(params string[] lines)
     {
         foreach (var line in lines)
             Program.Run(line);
+    }
+
+    /// <summary>What the game prints while it plays.</summary>
+    public static string Printed(Action play)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            play();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 
     public static GameObject Find(string name) => Engine.Objects(true).First(g => g.name == name);
@@ -31,15 +59,12 @@ static class Game
 
     public static void EnterAsGuest(string name) => Run("Start PlayAsGuest", "Start avat 1", "type NameText " + name, "Start okBtnForEnter");
 
-    /// <summary>Plays the countdown until level 1 is loaded; false from 11:50 PM, when the day has no next draw.</summary>
-    public static bool PlayCountdown()
+    /// <summary>Plays the countdown until level 1 is loaded.</summary>
+    public static void PlayCountdown()
     {
-        if (GlobalValues.getIndex() == -1)
-            return false;
         for (int second = 0; second < 1900 && GameObject.Find("Game") == null; second++)
             Engine.Play(1);
         Assert.NotNull(GameObject.Find("Game"));
-        return true;
     }
 
     /// <summary>Loads the draw at once, as the countdown's end does.</summary>

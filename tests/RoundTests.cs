@@ -8,11 +8,7 @@ public class RoundTests
         Game.Start();
         Game.EnterAsGuest("Bob");
         Assert.Equal("Bob", Game.Text("UsernameText"));
-        if (!Game.PlayCountdown())
-        {
-            Assert.Equal(-1, GlobalValues.getIndex());
-            return;
-        }
+        Game.PlayCountdown();
         Game.Run("wait 100");
         Assert.Single(Game.Drawn("Balls"));
         Assert.Single(Game.Drawn("Balls2"));
