@@ -224,6 +224,10 @@ public class GameScript : MonoBehaviour {
         {
             counter++;
             isOver = false;
+            if (isFirst)
+                GlobalValues.setLastSilver(ballIndex + 1);
+            else
+                GlobalValues.setLastGolden(ballIndex + 1);
             for (int i = 0; i < tempSelectedNumbers.Length; i++)
             {
                 // ballIndex is zero-based while the selected values compare as ballIndex + 1.

@@ -213,13 +213,13 @@ public class GlobalValues : MonoBehaviour {
 
     public static int getLastGolden()
     {
-        lastGoldenBall = PlayerPrefs.GetInt("");
+        lastGoldenBall = PlayerPrefs.GetInt("lastGolden");
         return lastGoldenBall;
     }
 
     public static int getLastSilver()
     {
-        lastSilverBall = PlayerPrefs.GetInt("");
+        lastSilverBall = PlayerPrefs.GetInt("lastSilver");
         return lastSilverBall;
     }
 }
