@@ -64,8 +64,9 @@ public class CardDisplayAnimation : MonoBehaviour
         // Frame 0 is shown here, so the next animation step begins at frame 1.
         index++;
 
-        // After 9 s this cancels every pending Invoke on this component, including any repeating
+        // After 9 s this cancels every pending Invoke on this component, including the repeating
         // animation call.
+        InvokeRepeating("animation", 0.1f, 0.1f);
         Invoke("cancel", 9f);
     }
 
@@ -112,8 +113,8 @@ public class CardDisplayAnimation : MonoBehaviour
             case 9:
                 GetComponent<Image>().sprite = zero[index];
                 break;
-            // Index 10 keeps the current sprite but still advances the frame counter.
-            case 10:
+            case 0:
+                GetComponent<Image>().sprite = one[index];
                 break;
         }
 
