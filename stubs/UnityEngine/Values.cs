@@ -35,8 +35,6 @@ namespace UnityEngine
                 return target;
             return current + (target - current) * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
     }
 
     public struct Quaternion { }
