@@ -152,6 +152,11 @@ public class FbScript : MonoBehaviour
 
     void getScoreCallBack(IResult res)
     {
+        if (res.Error != null)
+        {
+            Debug.Log(res.Error);
+            return;
+        }
         // Expects "data" to be a list of entries, each holding "score" and a "user" map with
         // "name". Any other shape makes these casts throw.
         IDictionary<string, object> dict = res.ResultDictionary;

@@ -80,12 +80,12 @@ public class GameScript : MonoBehaviour {
 		MainScript.isbannerAdded = true;
 		setHeight ();
 
-        totalCoins = PlayerPrefs.GetInt("coins");
+        totalCoins = PlayerPrefs.GetInt(FbScript.isLoggedIn ? FbScript.username : "coins");
         counter = 0;
         isNumberSelected = false;
         selectedPair = new SelectedNum();
         dateText.text = DateTime.Now.ToString("dd-MM-yyyy");
-        timeText.text = DateTime.Now.ToString("hh:mm:ss");
+        timeText.text = DateTime.Now.ToString("hh:mm:ss tt");
         isFirst = true;
         isNext = true;
         isStop = false;

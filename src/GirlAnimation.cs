@@ -45,15 +45,16 @@ public class GirlAnimation : MonoBehaviour {
     void Start()
     {
         drawTimeIndex = GlobalValues.getIndex();
-        // Assumes getIndex found a slot; -1 would throw here, and the last slot has no next entry
-        // for line 416.
+        // After the last slot, midnight, the next is the first slot of tomorrow.
         TimingSettings = GlobalValues.endTiming[drawTimeIndex];
         TimingSettingsTemp = TimingSettings.Split(new char[] { ' ' })[0];
         drawTimeText.text = GlobalValues.endTiming[drawTimeIndex];
-        nextDrawTimeText.text = GlobalValues.endTiming[drawTimeIndex + 1];
+        nextDrawTimeText.text = GlobalValues.endTiming[(drawTimeIndex + 1) % GlobalValues.endTiming.Length];
         
 
         TimeSpan tp = Convert.ToDateTime(GlobalValues.endTiming[drawTimeIndex])-DateTime.Now;
+        if (drawTimeIndex == GlobalValues.endTiming.Length - 1)
+            tp = tp.Add(TimeSpan.FromDays(1));
         // Example: 125.7 s remaining gives timeInSeconds 125, shown as "2:05".
         timeInSeconds = (int)(tp.TotalMilliseconds / 1000);
         tempGirls = new Sprite[9];

@@ -170,14 +170,13 @@ public class GlobalValues : MonoBehaviour {
         endTiming[126] = "11:30:00 PM";
         endTiming[127] = "11:40:00 PM";
         endTiming[128] = "11:50:00 PM";
-        // This last slot parses as midnight at the start of today, so it is already past and never
-        // matched.
+        // This last slot is the coming midnight, so getIndex counts it as still ahead.
         endTiming[129] = "12:00:00 AM";
 
     }
 
     /// <summary>
-    /// Returns the first slot later than now on today's date, or -1 once every slot has passed.
+    /// Returns the first slot later than now on today's date; the last, midnight, is always ahead.
     /// </summary>
     public static int getIndex()
     {
@@ -189,7 +188,7 @@ public class GlobalValues : MonoBehaviour {
             string cd = System.DateTime.Now.ToString().Split(new char[] { ' ' })[0];
             string te = cd + " " + endTiming[i];
             TimeSpan tp = Convert.ToDateTime(te) - DateTime.Now;
-            if (tp.TotalMilliseconds/1000 > 0)
+            if (tp.TotalMilliseconds/1000 > 0 || i == endTiming.Length - 1)
             {
                 return i;
             }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Holds two numbers. a is set true once numA has been given.
+/// Holds two numbers. a and b are set true once numA and numB have been given.
 /// </summary>
 public class SelectedNum
 {
@@ -19,7 +19,7 @@ public class SelectedNum
     public void setNumB(int num)
     {
         numB = num;
-        b = false;
+        b = true;
     }
     public int getNumA()
     {

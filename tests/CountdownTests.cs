@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +8,8 @@ public class CountdownTests
     {
         Game.Start();
         int index = GlobalValues.getIndex();
-        if (index == -1)
-        {
-            Assert.True(DateTime.Now.TimeOfDay >= new TimeSpan(23, 50, 0));
-            return;
-        }
         Assert.Equal(GlobalValues.endTiming[index], Game.Text("DrawTime"));
-        Assert.Equal(GlobalValues.endTiming[index + 1], Game.Text("NextDrawTime"));
+        Assert.Equal(GlobalValues.endTiming[(index + 1) % GlobalValues.endTiming.Length], Game.Text("NextDrawTime"));
         var girl = Game.Find("Girl").GetComponent<GirlAnimation>();
         var sprite = Game.Find("Girl").GetComponent<SpriteRenderer>();
         int left = girl.timeInSeconds - 2;

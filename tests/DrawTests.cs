@@ -103,6 +103,10 @@ public class DrawTests
         Assert.Equal(830, PlayerPrefs.GetInt(key));
         Assert.Equal("830", Game.Text("TotalCoins"));
         Assert.False(claim.GetComponent<Image>().enabled || claim.GetComponent<Button>().enabled);
+
+        // GameScript.claim adds to the balance kept under the player's key when the draw began.
+        Game.Run("type ResultAmoutText 100", "Game claim");
+        Assert.Equal((user == null ? 0 : 500) + 100, PlayerPrefs.GetInt(key));
     }
 
     [Fact]

@@ -4,13 +4,13 @@ using Xunit;
 public class GlobalValuesTests
 {
     [Fact]
-    public void GetIndexGivesTheFirstDrawSlotStillAheadAndMinusOneAfterTheLast()
+    public void GetIndexGivesTheFirstDrawSlotStillAheadAndMidnightAfterTheLast()
     {
         int index = GlobalValues.getIndex();
         var now = DateTime.Now;
         if (now.TimeOfDay >= new TimeSpan(23, 50, 0))
         {
-            Assert.Equal(-1, index);
+            Assert.Equal(GlobalValues.endTiming.Length - 1, index);
             return;
         }
         var slot = Convert.ToDateTime(GlobalValues.endTiming[index]);
